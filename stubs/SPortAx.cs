@@ -327,8 +327,7 @@ namespace SPortLib
             end.Owner = null;
             end = null;
             handle = 0;
-            inQueue.Clear();
-            outQueue.Clear();
+            PurgeQueue();
             latency.Change(Timeout.Infinite, Timeout.Infinite);
             return true;
         }
