@@ -67,8 +67,7 @@ namespace AxSPortLib
             {
                 throw new AxHost.InvalidActiveXStateException("ReadVariant", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object obj2 = this.ocx.ReadVariant(count);
-            return obj2;
+            return this.ocx.ReadVariant(count);
         }
 
         /// <summary>
@@ -80,8 +79,7 @@ namespace AxSPortLib
             {
                 throw new AxHost.InvalidActiveXStateException("WriteVariant", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int num = this.ocx.WriteVariant(data);
-            return num;
+            return this.ocx.WriteVariant(data);
         }
 
         public virtual void SetXon()
@@ -112,8 +110,7 @@ namespace AxSPortLib
             {
                 throw new AxHost.InvalidActiveXStateException("PortIsAvaliable", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool flag = this.ocx.PortIsAvaliable(port);
-            return flag;
+            return this.ocx.PortIsAvaliable(port);
         }
 
         /// <summary>
@@ -151,8 +148,7 @@ namespace AxSPortLib
             {
                 throw new AxHost.InvalidActiveXStateException("GetPortName", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string str = this.ocx.GetPortName(iNumber);
-            return str;
+            return this.ocx.GetPortName(iNumber);
         }
 
         /// <summary>
@@ -165,8 +161,7 @@ namespace AxSPortLib
             {
                 throw new AxHost.InvalidActiveXStateException("Open", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool flag = this.ocx.Open(port);
-            return flag;
+            return this.ocx.Open(port);
         }
 
         /// <summary>
@@ -178,8 +173,7 @@ namespace AxSPortLib
             {
                 throw new AxHost.InvalidActiveXStateException("Close", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool flag = this.ocx.Close();
-            return flag;
+            return this.ocx.Close();
         }
 
         /// <summary>
@@ -193,8 +187,7 @@ namespace AxSPortLib
             {
                 throw new AxHost.InvalidActiveXStateException("Read", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int num = this.ocx.Read(out buf, out count);
-            return num;
+            return this.ocx.Read(out buf, out count);
         }
 
         /// <summary>
@@ -208,8 +201,7 @@ namespace AxSPortLib
             {
                 throw new AxHost.InvalidActiveXStateException("Write", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int num = this.ocx.Write(ref buf, count);
-            return num;
+            return this.ocx.Write(ref buf, count);
         }
 
         /// <summary>
@@ -221,8 +213,7 @@ namespace AxSPortLib
             {
                 throw new AxHost.InvalidActiveXStateException("ReadStr", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string str = this.ocx.ReadStr();
-            return str;
+            return this.ocx.ReadStr();
         }
 
         /// <summary>
@@ -234,8 +225,7 @@ namespace AxSPortLib
             {
                 throw new AxHost.InvalidActiveXStateException("WriteStr", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int num = this.ocx.WriteStr(@string);
-            return num;
+            return this.ocx.WriteStr(@string);
         }
 
         /// <summary>
@@ -247,8 +237,7 @@ namespace AxSPortLib
             {
                 throw new AxHost.InvalidActiveXStateException("PurgeQueue", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool flag = this.ocx.PurgeQueue();
-            return flag;
+            return this.ocx.PurgeQueue();
         }
 
         /// <summary>
