@@ -1288,7 +1288,7 @@ namespace AxSPortLib
                 // so DetachSink can undo exactly this connection.
                 this.cookie = new AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(SPortLib._ISPortAxEvents));
             }
-            catch (Exception exception)
+            catch (Exception)
             {
             }
         }
@@ -1305,7 +1305,7 @@ namespace AxSPortLib
                 // assigning it, this call throws and the catch below absorbs it.
                 this.cookie.Disconnect();
             }
-            catch (Exception exception)
+            catch (Exception)
             {
             }
         }
@@ -1324,7 +1324,7 @@ namespace AxSPortLib
                 // on failure ocx keeps its previous value.
                 this.ocx = (SPortLib.ISPortAx)this.GetOcx();
             }
-            catch (Exception exception)
+            catch (Exception)
             {
             }
         }
